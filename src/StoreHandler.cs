@@ -1,0 +1,259 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Purchasing;
+
+public class StoreHandler : MonoBehaviour {
+
+    int temp;
+
+    public enum InAppID
+    {
+        NoAds,
+        Player2,
+        Player3,
+        Player4,
+        Player5,
+        Player6,
+        Player7,
+        Player8,
+        Player9,
+        Player10,
+        AllPlayers,
+        Ball2,
+        Ball3,
+        Ball4,
+        Ball5,
+        Ball6,
+        Ball7,
+        Ball8,
+        Ball9,
+        Ball10,
+        AllBalls,
+        Glass,
+        Bowl,
+        Platter,
+        Basket,
+        Crate,
+        CompletePackage,
+        DEFAULT
+    }
+
+    private void Awake()
+    {
+        
+    }
+
+    // Use this for initialization
+    void Start () {
+        
+    }
+
+    // Update is called once per frame
+    void Update () {
+        
+    }
+
+    private void UpdateInApStatus()
+    {
+    }
+
+    /// <summary>
+    /// index is 1-based as passed in; after the decrement, character 2 writes keys "Player11" and
+    /// "Player21", the same keys BuyItem checks for Player2.
+    /// </summary>
+    void UnlockCharacter(int index)
+    {
+        index--;
+        // Both teams get the character unlocked, one key set per side.
+        PlayerPrefs.SetInt("Player1" + index.ToString(), 1);
+        PlayerPrefs.SetInt("Player2" + index.ToString(), 1);
+        PlayerPrefs.SetString("isPurchased", "true");
+        FacebookManager.Instance.FBAnalyticsIAPPurchased("IAP", "IAP Purchased.");
+    }
+    /// <summary>
+    /// Same 1-based rule as UnlockCharacter: ball 2 is stored under "Ball1".
+    /// </summary>
+    void UnlockBall(int index)
+    {
+        index--;
+        PlayerPrefs.SetInt("Ball" + index.ToString(), 1);
+        PlayerPrefs.SetString("isPurchased", "true");
+        FacebookManager.Instance.FBAnalyticsIAPPurchased("IAP", "IAP Purchased.");
+    }
+
+    /// <summary>
+    /// Adds to the saved coin total without calling PlayerPrefs.Save and without refreshing any
+    /// on-screen coin text.
+    /// </summary>
+    void AddCoins(int coins)
+    {
+        PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + coins);
+        FacebookManager.Instance.FBAnalyticsIAPPurchased("IAP", "IAP Purchased.");
+    }
+
+    /// <summary>
+    /// itemID is 1-based: case N matches the InAppID member at index N-1 (1 is NoAds, 27 is
+    /// CompletePackage); DEFAULT has no case.
+    /// </summary>
+    public void BuyItem(int itemID)
+    {
+        switch(itemID)
+        {
+            case 1:    //NOAds
+			if(PlayerPrefs.GetString (SharedPreferences.removeAds) != "true")
+			{ }
+            break;
+
+			case 2:    //Player2
+			// temp is one less than the player number in the case label, matching the decrement in
+			// UnlockCharacter.
+			temp = 1;
+			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
+			{ }
+            break;
+
+			case 3:    //Player3
+			temp = 2;
+			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
+			{    }
+			break;
+
+			case 4:    //Player4
+			temp = 3;
+			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 5:    //Player5
+			temp = 4;
+			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 6:    //Player6
+			temp = 5;
+			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 7:    //Player7
+			temp = 6;
+			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 8:    //Player8
+			temp = 7;
+			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 9:    //Player9
+			temp = 8;
+			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 10:    //Player10
+			temp = 9;
+			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 11:    //AllPlayers
+			if(PlayerPrefs.GetString (SharedPreferences.AllPlayers) != "true")
+			{ }
+			break;
+
+			case 12:    //Ball2
+			// temp is one less than the ball number in the case label, matching the decrement in
+			// UnlockBall.
+			temp = 1;
+			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 13:    //Ball3
+			temp = 2;
+			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 14:    //Ball4
+			temp = 3;
+			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 15:    //Ball5
+			temp = 4;
+			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 16:    //Ball6
+			temp = 5;
+			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 17:    //Ball7
+			temp = 6;
+			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 18:    //Ball8
+			temp = 7;
+			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 19:    //Ball9
+			temp = 8;
+			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 20:    //Ball10
+			temp = 9;
+			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
+			{ }
+			break;
+
+			case 21:    //AllBalls
+			if(PlayerPrefs.GetString (SharedPreferences.AllBalls) != "true")
+			{ }
+			break;
+
+			case 22:    //Glass
+			break;
+
+			case 23:    //Bowl
+			break;
+
+			case 24:    //Platter
+			break;
+
+			case 25:    //Basket
+			break;
+
+			case 26:    //Crate
+			if(PlayerPrefs.GetString ("CratePurchased") != "true")
+			{ }
+			break;
+
+			case 27:    //CompletePackage
+			if(PlayerPrefs.GetString (SharedPreferences.isFullVersion) != "true")
+			{ }
+			break;
+
+
+        }
+    }
+
+    public void RestoreTransaction()
+    {
+        Purchaser.insatnce.RestorePurchases();
+    }
+}
