@@ -22,7 +22,7 @@ public class CoinManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		if(LocalGameManager.instance && LocalGameManager.instance.game)
+		if(GameManager.instance && GameManager.instance.game)
 		{
 			coinsText.transform.parent.gameObject.SetActive(false);
 		}

@@ -252,6 +252,39 @@ public class StoreHandler : MonoBehaviour {
         }
     }
 
+    /// <summary>
+    /// Gives the item that Purchaser reports bought, then saves and refreshes the coins shown.
+    /// </summary>
+    public void GiveItem(string productId)
+    {
+        InAppID id = (InAppID)System.Enum.Parse(typeof(InAppID), productId);
+        if (id >= InAppID.Player2 && id <= InAppID.Player10)
+        {
+            UnlockCharacter(id - InAppID.Player2 + 2);
+        }
+        else if (id >= InAppID.Ball2 && id <= InAppID.Ball10)
+        {
+            UnlockBall(id - InAppID.Ball2 + 2);
+        }
+        switch (id)
+        {
+            case InAppID.Glass: AddCoins(25); break;
+            case InAppID.Bowl: AddCoins(135); break;
+            case InAppID.Platter: AddCoins(350); break;
+            case InAppID.Basket: AddCoins(675); break;
+            case InAppID.Crate:
+            AddCoins(1575);
+            PlayerPrefs.SetString("CratePurchased", "true");
+            break;
+            case InAppID.NoAds: PlayerPrefs.SetString(SharedPreferences.removeAds, "true"); break;
+            case InAppID.AllPlayers: PlayerPrefs.SetString(SharedPreferences.AllPlayers, "true"); break;
+            case InAppID.AllBalls: PlayerPrefs.SetString(SharedPreferences.AllBalls, "true"); break;
+            case InAppID.CompletePackage: PlayerPrefs.SetString(SharedPreferences.isFullVersion, "true"); break;
+        }
+        PlayerPrefs.Save();
+        CoinManager.instance.UpdateText();
+    }
+
     public void RestoreTransaction()
     {
         Purchaser.insatnce.RestorePurchases();
