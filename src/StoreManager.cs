@@ -51,6 +51,7 @@ public class StoreManager : MonoBehaviour {
             return;
         }
         mainMenu = objectToDisable;
+        fromTimerPopup = false;
         store.SetActive(true);
         if (mainMenu)
         {
@@ -59,8 +60,7 @@ public class StoreManager : MonoBehaviour {
     }
     public void EnableStore()
     {
-        // Set before the early return, and cleared only in Awake, so it also holds for later
-        // closes.
+        // Set before the early return; cleared when the store is opened from a menu.
         fromTimerPopup = true;
         if (store.activeSelf)
         {
