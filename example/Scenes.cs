@@ -29,7 +29,7 @@ public static class Scenes
 	static void MainMenu()
 	{
 		GameObject menu = Engine.Create("Menu");
-		CoinManager coins = Coins(menu);
+		Coins(menu);
 		GameObject store = Engine.Create("Store");
 		GameObject managers = Engine.Create("Managers");
 		managers.AddComponent<AudioSource>();
@@ -76,13 +76,12 @@ public static class Scenes
 	/// <summary>
 	/// The coins button with its text, and the coin image that flies to it.
 	/// </summary>
-	static CoinManager Coins(GameObject canvas)
+	static void Coins(GameObject canvas)
 	{
 		CoinManager coins = canvas.AddComponent<CoinManager>();
 		coins.coinsText = Engine.Create("CoinsText", Engine.Create("CoinsButton", canvas)).AddComponent<Text>();
 		coins.coin = Engine.Create("Coin", canvas).AddComponent<Image>();
 		coins.coin.enabled = false;
-		return coins;
 	}
 
 	static GameObject Player(string name, bool left)
