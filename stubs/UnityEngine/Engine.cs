@@ -35,7 +35,7 @@ namespace UnityEngine
 			GameObject g = new GameObject(name) { active = parent != null };
 			if (parent != null)
 			{
-				g.transform.parentTransform = parent.transform;
+				g.transform.parent = parent.transform;
 				parent.transform.children.Add(g.transform);
 			}
 			objects.Add(g);
@@ -87,7 +87,7 @@ namespace UnityEngine
 			{
 				Call(b, "Update");
 			}
-			foreach (MonoBehaviour b in objects.ToList().SelectMany(g => g.components).OfType<MonoBehaviour>())
+			foreach (MonoBehaviour b in Behaviours())
 			{
 				foreach (Routine r in b.routines.ToList())
 				{
@@ -105,8 +105,9 @@ namespace UnityEngine
 			}
 		}
 
-		static IEnumerable<MonoBehaviour> Running() => objects.ToList().SelectMany(g => g.components).OfType<MonoBehaviour>()
-			.ToList().Where(b => b.enabled && b.gameObject.activeInHierarchy);
+		static List<MonoBehaviour> Behaviours() => objects.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+
+		static IEnumerable<MonoBehaviour> Running() => Behaviours().Where(b => b.enabled && b.gameObject.activeInHierarchy);
 
 		internal static void Load(string name)
 		{

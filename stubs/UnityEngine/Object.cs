@@ -115,10 +115,9 @@ namespace UnityEngine
 		public Vector3 position;
 		public Vector3 localScale = Vector3.one;
 		public Vector3 localEulerAngles;
-		internal Transform parentTransform;
 		internal List<Transform> children = new List<Transform>();
 
-		public Transform parent => parentTransform;
+		public Transform parent { get; internal set; }
 
 		public Quaternion rotation
 		{
