@@ -7,7 +7,7 @@ public class LoadingScript : MonoBehaviour {
     public Image loadingBar;
     public Text percent;
     bool called;
-    AsyncOperation oo;
+    AsyncOperation asyncLoad;
 
     /// <summary>
     /// The next scene loads in the background but stays inactive until the bar fills, so the bar's
@@ -17,8 +17,8 @@ public class LoadingScript : MonoBehaviour {
     {
 		called = false;
         loadingBar.fillAmount = 0;
-       oo = Application.LoadLevelAsync("MainMenu");
-       oo.allowSceneActivation = false;
+       asyncLoad = Application.LoadLevelAsync("MainMenu");
+       asyncLoad.allowSceneActivation = false;
     }
     void Update()
     {
@@ -33,7 +33,7 @@ public class LoadingScript : MonoBehaviour {
 		// fillAmount to 1. called makes activation happen only once.
 		if(loadingBar.fillAmount == 1 && !called)
 		{
-            oo.allowSceneActivation = true;
+            asyncLoad.allowSceneActivation = true;
 			called = true;
 		}
         
