@@ -8,13 +8,13 @@ using UnityEngine.Purchasing;
 /// </summary>
 public class Purchaser : MonoBehaviour, IStoreListener {
 
-	public static Purchaser insatnce;
+	public static Purchaser instance;
 	IStoreController storeController;
 	IExtensionProvider storeExtensionProvider;
 
 	void Awake()
 	{
-		insatnce = this;
+		instance = this;
 	}
 
 	void Start()

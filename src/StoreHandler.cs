@@ -101,7 +101,7 @@ public class StoreHandler : MonoBehaviour {
         {
             case 1:    //NOAds
 			if(PlayerPrefs.GetString (SharedPreferences.removeAds) != "true")
-			{ Purchaser.insatnce.BuyProductID(InAppID.NoAds.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.NoAds.ToString()); }
             break;
 
 			case 2:    //Player2
@@ -109,60 +109,60 @@ public class StoreHandler : MonoBehaviour {
 			// UnlockCharacter.
 			temp = 1;
 			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Player2.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Player2.ToString()); }
             break;
 
 			case 3:    //Player3
 			temp = 2;
 			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Player3.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Player3.ToString()); }
 			break;
 
 			case 4:    //Player4
 			temp = 3;
 			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Player4.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Player4.ToString()); }
 			break;
 
 			case 5:    //Player5
 			temp = 4;
 			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Player5.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Player5.ToString()); }
 			break;
 
 			case 6:    //Player6
 			temp = 5;
 			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Player6.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Player6.ToString()); }
 			break;
 
 			case 7:    //Player7
 			temp = 6;
 			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Player7.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Player7.ToString()); }
 			break;
 
 			case 8:    //Player8
 			temp = 7;
 			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Player8.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Player8.ToString()); }
 			break;
 
 			case 9:    //Player9
 			temp = 8;
 			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Player9.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Player9.ToString()); }
 			break;
 
 			case 10:    //Player10
 			temp = 9;
 			if(PlayerPrefs.GetInt ("Player1" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Player10.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Player10.ToString()); }
 			break;
 
 			case 11:    //AllPlayers
 			if(PlayerPrefs.GetString (SharedPreferences.AllPlayers) != "true")
-			{ Purchaser.insatnce.BuyProductID(InAppID.AllPlayers.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.AllPlayers.ToString()); }
 			break;
 
 			case 12:    //Ball2
@@ -170,86 +170,86 @@ public class StoreHandler : MonoBehaviour {
 			// UnlockBall.
 			temp = 1;
 			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Ball2.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Ball2.ToString()); }
 			break;
 
 			case 13:    //Ball3
 			temp = 2;
 			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Ball3.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Ball3.ToString()); }
 			break;
 
 			case 14:    //Ball4
 			temp = 3;
 			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Ball4.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Ball4.ToString()); }
 			break;
 
 			case 15:    //Ball5
 			temp = 4;
 			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Ball5.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Ball5.ToString()); }
 			break;
 
 			case 16:    //Ball6
 			temp = 5;
 			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Ball6.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Ball6.ToString()); }
 			break;
 
 			case 17:    //Ball7
 			temp = 6;
 			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Ball7.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Ball7.ToString()); }
 			break;
 
 			case 18:    //Ball8
 			temp = 7;
 			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Ball8.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Ball8.ToString()); }
 			break;
 
 			case 19:    //Ball9
 			temp = 8;
 			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Ball9.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Ball9.ToString()); }
 			break;
 
 			case 20:    //Ball10
 			temp = 9;
 			if(PlayerPrefs.GetInt ("Ball" + temp.ToString ()) != 1)
-			{ Purchaser.insatnce.BuyProductID(InAppID.Ball10.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Ball10.ToString()); }
 			break;
 
 			case 21:    //AllBalls
 			if(PlayerPrefs.GetString (SharedPreferences.AllBalls) != "true")
-			{ Purchaser.insatnce.BuyProductID(InAppID.AllBalls.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.AllBalls.ToString()); }
 			break;
 
 			case 22:    //Glass
-			Purchaser.insatnce.BuyProductID(InAppID.Glass.ToString());
+			Purchaser.instance.BuyProductID(InAppID.Glass.ToString());
 			break;
 
 			case 23:    //Bowl
-			Purchaser.insatnce.BuyProductID(InAppID.Bowl.ToString());
+			Purchaser.instance.BuyProductID(InAppID.Bowl.ToString());
 			break;
 
 			case 24:    //Platter
-			Purchaser.insatnce.BuyProductID(InAppID.Platter.ToString());
+			Purchaser.instance.BuyProductID(InAppID.Platter.ToString());
 			break;
 
 			case 25:    //Basket
-			Purchaser.insatnce.BuyProductID(InAppID.Basket.ToString());
+			Purchaser.instance.BuyProductID(InAppID.Basket.ToString());
 			break;
 
 			case 26:    //Crate
 			if(PlayerPrefs.GetString ("CratePurchased") != "true")
-			{ Purchaser.insatnce.BuyProductID(InAppID.Crate.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.Crate.ToString()); }
 			break;
 
 			case 27:    //CompletePackage
 			if(PlayerPrefs.GetString (SharedPreferences.isFullVersion) != "true")
-			{ Purchaser.insatnce.BuyProductID(InAppID.CompletePackage.ToString()); }
+			{ Purchaser.instance.BuyProductID(InAppID.CompletePackage.ToString()); }
 			break;
 
 
@@ -291,6 +291,6 @@ public class StoreHandler : MonoBehaviour {
 
     public void RestoreTransaction()
     {
-        Purchaser.insatnce.RestorePurchases();
+        Purchaser.instance.RestorePurchases();
     }
 }

@@ -90,39 +90,39 @@ public class StoreManager : MonoBehaviour {
     {
 
         SoundManager.instance.PlaySound(5);
-        Purchaser.insatnce.Buy25Coins();
+        Purchaser.instance.Buy25Coins();
     }
 
     public void OnBowlPurchase() {
 
         SoundManager.instance.PlaySound(5);
-        Purchaser.insatnce.Buy135Coins();
+        Purchaser.instance.Buy135Coins();
     }
 
     public void OnPlatterPurchase() {
 
         SoundManager.instance.PlaySound(5);
-        Purchaser.insatnce.Buy350Coins();
+        Purchaser.instance.Buy350Coins();
 
     }
     public void OnBasketPurchase() {
 
         SoundManager.instance.PlaySound(5);
-        Purchaser.insatnce.Buy675Coins();
+        Purchaser.instance.Buy675Coins();
 
     }
     public void OnCratePurchase()
     {
 
         SoundManager.instance.PlaySound(5);
-        Purchaser.insatnce.Buy1575Coins();
+        Purchaser.instance.Buy1575Coins();
 
     }
     public void OnFullVersionPurchase()
     {
 
         SoundManager.instance.PlaySound(5);
-        Purchaser.insatnce.BuyAllItems();
+        Purchaser.instance.BuyAllItems();
 
     }
 
